@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Collections;
 using System.Data.SqlClient;
+using Newtonsoft.Json;
 
 namespace BranoRen.Commons.Common
 {
@@ -104,7 +105,7 @@ namespace BranoRen.Commons.Common
         /// <returns></returns>
         public static Hashtable GetHashTableByJson(string _json)
         {
-            Hashtable ht = new Hashtable();
+            Hashtable ht = JsonConvert.DeserializeObject<Hashtable>(_json);
             
             return ht;
         }
