@@ -94,11 +94,15 @@ namespace BranoRen.Commons.Common
             foreach (DataRow row in dt.Rows)
             {
                 writer.WriteStartObject();
+                writer.WritePropertyName("__begin");
+                writer.WriteValue("");
                 foreach (DataColumn column in dt.Columns)
                 {
                     writer.WritePropertyName(column.ColumnName);
                     writer.WriteValue(row[column].ToString());
                 }
+                writer.WritePropertyName("__end");
+                writer.WriteValue("");
                 writer.WriteEndObject();
             }
             writer.WriteEndArray();
