@@ -1,6 +1,8 @@
+using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using BranoRen.Commons.Common;
 using Xunit;
 
@@ -39,6 +41,8 @@ namespace Tests
             string[] codes = Enumerable.Range(0, 200).Select(i => CSystem.GetTempcode).ToArray();
             Assert.Equal(codes.Length, codes.Distinct().Count());
             Assert.All(codes, c => Assert.InRange(int.Parse(c), 0, 9999));
+            Task<int> all = Task.Run(() => Enumerable.Range(0, 10001).Count(i => CSystem.GetTempcode != null));
+            Assert.True(all.Wait(TimeSpan.FromMinutes(1)));
         }
     }
 }

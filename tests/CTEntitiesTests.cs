@@ -59,5 +59,21 @@ namespace Tests
             Assert.Equal("1", table.Rows[0]["a"]);
             Assert.Null(CTEntities.FromJson<CTEntities>(""));
         }
+
+        public class Holder
+        {
+            public CTEntities Table;
+            public string Name;
+        }
+
+        [Fact]
+        public void FromJsonReadsOnlyTheTableAndSkipsNullAndNestedValues()
+        {
+            Holder holder = CTEntities.FromJson<Holder>("{\"Table\":[{\"__begin\":\"\",\"a\":null,\"b\":{\"c\":[1,2]},\"d\":\"x\",\"__end\":\"\"}],\"Name\":\"n\"}");
+            Assert.Equal("n", holder.Name);
+            Assert.Equal(new[] { "a", "b", "d" }, holder.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal("x", holder.Table.Rows[0]["d"]);
+            Assert.Equal("n", CTEntities.FromJson<Holder>("{\"Table\":null,\"Name\":\"n\"}").Name);
+        }
     }
 }

@@ -94,8 +94,6 @@ namespace BranoRen.Commons.Common
 
             Image img = Image.FromStream(ms);
 
-            ms.Close();
-
             return img;
         }
         /// <summary>

@@ -14,12 +14,14 @@ namespace BranoRen.Commons.Common
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null) return null;
             object oject = Activator.CreateInstance(objectType);
             DataTable dt = oject as DataTable;
 
             DataRow newRow = null;
+            int depth = reader.Depth;
           
-            while (reader.Read())
+            while (reader.Read() && reader.Depth > depth)
             {
                 if (reader.Value != null)
                 {
@@ -52,9 +54,10 @@ namespace BranoRen.Commons.Common
                 if (ColumnName != string.Empty)
                 {
                     reader.Read();
+                    reader.Skip();
                         if (row.Table.Columns.Contains(ColumnName))
                         {
-                            if (reader.Value.ToString() != string.Empty)
+                            if (System.Convert.ToString(reader.Value) != string.Empty)
                             {
                                 try
                                 {
@@ -69,7 +72,7 @@ namespace BranoRen.Commons.Common
                         {
                             row.Table.Columns.Add(ColumnName, typeof(string));
                             row.Table.AcceptChanges();
-                            if (reader.Value.ToString() != string.Empty)
+                            if (System.Convert.ToString(reader.Value) != string.Empty)
                             {
                                 try
                                 {

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Collections;
 using System.Xml;
 using System.IO;
+using System.Runtime.CompilerServices;
 
 namespace BranoRen.Commons.Common
 {
@@ -24,9 +25,11 @@ namespace BranoRen.Commons.Common
         /// </summary>
         public static string GetTempcode
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             get
             {
                 Random rd = new Random();
+                if (m_numList.Count >= 10000) m_numList.Clear();
                 int num = rd.Next(10000);
                 while (m_numList.Contains(num))
                 {
@@ -76,11 +79,12 @@ namespace BranoRen.Commons.Common
                 XmlDocument doc = new XmlDocument();
 
                 //加载资源不使用缓存
-                XmlTextReader read = new XmlTextReader(Path);
-                read.WhitespaceHandling = WhitespaceHandling.None;
-                read.XmlResolver = null;
-                doc.Load(read);
-                read.Close();
+                using (XmlTextReader read = new XmlTextReader(Path))
+                {
+                    read.WhitespaceHandling = WhitespaceHandling.None;
+                    read.XmlResolver = null;
+                    doc.Load(read);
+                }
 
                 //读取所有节点 得到集合
                 XmlNodeList nodeList = doc.GetElementsByTagName("add");
@@ -108,7 +112,7 @@ namespace BranoRen.Commons.Common
         public static string GetTableValue(string key)
         {
 
-            if (m_XmlTable[key] != null) return m_XmlTable[key].ToString();
+            if (m_XmlTable != null && m_XmlTable[key] != null) return m_XmlTable[key].ToString();
             else return null;
         }
     }     

@@ -18,8 +18,8 @@ namespace BranoRen.Commons.Common
             strContent = strContent.Replace("   ", "&nbsp;");
             strContent = strContent.Replace("\"", "&quot;");
             strContent = strContent.Replace("\n\n", "</P><P>");
-            strContent = strContent.Replace("\n", "<br>");
             strContent = strContent.Replace("\r\n", "<BR><BR>");
+            strContent = strContent.Replace("\n", "<br>");
 
             return strContent;
         }
@@ -43,6 +43,7 @@ namespace BranoRen.Commons.Common
             }
             catch
             {
+                if (sr != null) sr.Close();
                 return System.String.Empty;
             }
         }
