@@ -181,13 +181,11 @@ namespace BranoRen.Commons.Common
         {
             try
             {
-                string dateDiff = string.Empty;
                 TimeSpan ts1 = new TimeSpan(StartTime.Ticks);
                 TimeSpan ts2 = new TimeSpan(EndTime.Ticks);
                 TimeSpan ts3 = ts2.Subtract(ts1).Duration();
 
-                dateDiff = ts3.Days.ToString();
-                return dateDiff;
+                return ts3.Days.ToString();
             }
             catch (Exception e)
             {
@@ -200,7 +198,6 @@ namespace BranoRen.Commons.Common
         /// <returns></returns>
         public static string GetDiskVolumeSerialNumber()
         {
-            System.Management.ManagementClass mc = new System.Management.ManagementClass("Win32_NetworkAdapterConfiguration");
             System.Management.ManagementObject disk = new System.Management.ManagementObject("win32_logicaldisk.deviceid=\"c:\"");
             disk.Get();
             return disk.GetPropertyValue("VolumeSerialNumber").ToString();

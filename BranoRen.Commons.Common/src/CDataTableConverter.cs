@@ -15,8 +15,7 @@ namespace BranoRen.Commons.Common
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             if (reader.TokenType == JsonToken.Null) return null;
-            object oject = Activator.CreateInstance(objectType);
-            DataTable dt = oject as DataTable;
+            DataTable dt = Activator.CreateInstance(objectType) as DataTable;
 
             DataRow newRow = null;
             int depth = reader.Depth;

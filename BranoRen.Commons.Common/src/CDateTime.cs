@@ -79,13 +79,11 @@ namespace BranoRen.Commons.Common
         {
             try
             {
-                string dateDiff = string.Empty;
                 TimeSpan ts1 = new TimeSpan(StartTime.Ticks);
                 TimeSpan ts2 = new TimeSpan(EndTime.Ticks);
                 TimeSpan ts3 = ts2.Subtract(ts1).Duration();
 
-                dateDiff = ts3.Days.ToString();
-                return dateDiff;
+                return ts3.Days.ToString();
             }
             catch (Exception e)
             {

@@ -24,7 +24,6 @@ namespace BranoRen.Commons.Common
             byte[] byIV =System.Text.ASCIIEncoding.ASCII.GetBytes(IV_64);
 
             DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
-            int i = cryptoProvider.KeySize;
             using (MemoryStream ms = new MemoryStream())
             {
                 using (CryptoStream cst = new CryptoStream(ms, cryptoProvider.CreateEncryptor(byKey, byIV), CryptoStreamMode.Write))

@@ -72,7 +72,7 @@ namespace BranoRen.Commons.Common
         {
             if (str != string.Empty)
             {
-                return (T)JsonConvert.DeserializeObject<T>(str);
+                return JsonConvert.DeserializeObject<T>(str);
             }
             else
                 

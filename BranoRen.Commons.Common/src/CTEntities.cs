@@ -62,7 +62,7 @@ namespace BranoRen.Commons.Common
         {
                 if (str != string.Empty)
                 {
-                    return (T)JsonConvert.DeserializeObject<T>(str, new CDataTableConverter());
+                    return JsonConvert.DeserializeObject<T>(str, new CDataTableConverter());
                 }
                 else
                  return default(T);
