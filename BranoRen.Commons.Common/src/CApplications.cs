@@ -59,13 +59,13 @@ namespace BranoRen.Commons.Common
         /// <summary>
         /// 计算年龄
         /// </summary>
-        /// <param name="m_dateString"></param>
+        /// <param name="p_dateString"></param>
         /// <returns></returns>
-        public static int GetAgeByBirthday(string m_dateString)
+        public static int GetAgeByBirthday(string p_dateString)
         {
-            if (m_dateString != string.Empty && m_dateString.Length > 4)
+            if (p_dateString != string.Empty && p_dateString.Length > 4)
             {
-                int birYear = CDataConvert.ConToValue<int>(m_dateString.Substring(0, 4));
+                int birYear = CDataConvert.ConToValue<int>(p_dateString.Substring(0, 4));
                 int Age = DateTime.Now.Year - birYear;
                 return Age;
             }

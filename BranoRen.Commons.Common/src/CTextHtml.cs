@@ -26,17 +26,17 @@ namespace BranoRen.Commons.Common
         /// <summary>
         ///  读取Html层
         /// </summary>
-        /// <param name="_ptah"></param>
+        /// <param name="_path"></param>
         /// <param name="_encoding"></param>
         /// <returns></returns>
-        public static string GetText(string _ptah, string _encoding)
+        public static string GetText(string _path, string _encoding)
         {
             System.Text.Encoding encoding = System.Text.Encoding.GetEncoding(_encoding);
             StreamReader sr = null;
             string html = "";
             try
             {
-                sr = new StreamReader(_ptah, encoding);
+                sr = new StreamReader(_path, encoding);
                 html = sr.ReadToEnd();
                 sr.Close();
                 return html;
