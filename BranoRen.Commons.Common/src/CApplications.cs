@@ -142,9 +142,7 @@ namespace BranoRen.Commons.Common
                 try
                 {
                     string strIpAddress = "";
-                    System.Management.ManagementClass MC = new System.Management.
-
-                    ManagementClass("Win32_NetworkAdapterConfiguration");
+                    System.Management.ManagementClass MC = new System.Management.ManagementClass("Win32_NetworkAdapterConfiguration");
 
                     System.Management.ManagementObjectCollection MOC = MC.GetInstances();
 
